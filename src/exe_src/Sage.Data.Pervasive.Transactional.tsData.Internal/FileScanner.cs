@@ -36,6 +36,7 @@ public class FileScanner {
                 foreach (string s in files)
                     arrs.Add(new FileScanInfo(s, spec.Tag));
             } catch (IOException)
+              { } catch (UnauthorizedAccessException)
               { } catch (System.Security.SecurityException)
               { }
         }
