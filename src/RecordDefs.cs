@@ -1,9 +1,5 @@
 namespace Sage.Data.Pervasive.Transactional
 {
-    public enum CursorMode
-    {
-    }
-
     public struct ItemAlpha
     {
         [Field("FILE_ID", 1, Key = true)]

@@ -1,0 +1,6 @@
+namespace Sage.Data.Pervasive.Transactional
+{
+	public enum CursorMode
+	{
+	}
+}
