@@ -263,7 +263,7 @@ public char FileType;
 public int FileCode;
 
 [FieldAttribute("COUNTRY_CODE", 7)]
-public int CountyCode;
+public int CountryCode;
 
 [FieldAttribute("LANGUAGE_ID", 8)]
 public int LanguageID;
