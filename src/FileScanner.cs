@@ -27,21 +27,21 @@ public class FileScanner {
     }
 
     public FileScanInfo[] Scan() {
-        ArrayList arrs = new ArrayList();
+        ArrayList results = new ArrayList();
 
         foreach (FileSpec spec in _fileSpecs) {
             try {
                 string[] files =
                     Directory.GetFiles(spec.Path, spec.Spec);
                 foreach (string s in files)
-                    arrs.Add(new FileScanInfo(s, spec.Tag));
+                    results.Add(new FileScanInfo(s, spec.Tag));
             } catch (IOException)
               { } catch (UnauthorizedAccessException)
               { } catch (System.Security.SecurityException)
               { }
         }
 
-        return (FileScanInfo[])arrs.ToArray(
+        return (FileScanInfo[])results.ToArray(
             typeof(FileScanInfo));
     }
 
